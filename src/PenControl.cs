@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using Briteria = Gardenor.Briteria;
+using Briteria = Gardenor.Otd;
 
 namespace Gardenor.Client.InspectionAdjustmentTool
 {

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Briteria = Gardenor.Briteria;
+using Briteria = Gardenor.Otd;
 
 namespace Gardenor.Client.InspectionAdjustmentTool
 {
