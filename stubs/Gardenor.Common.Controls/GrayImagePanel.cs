@@ -30,13 +30,16 @@ namespace Gardenor.Common.Controls
                 Size size = this.Size;
                 if (image.Length != size.Width * size.Height)
                     throw new ArgumentException("The image does not match the panel's size.", "image");
-                next = new Bitmap(size.Width, size.Height, PixelFormat.Format24bppRgb);
-                BitmapData data = next.LockBits(new Rectangle(Point.Empty, size), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
+                next = new Bitmap(size.Width, size.Height, PixelFormat.Format32bppArgb);
+                BitmapData data = next.LockBits(new Rectangle(Point.Empty, size), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
                 byte[] row = new byte[data.Stride];
                 for (int y = 0; y < size.Height; y++)
                 {
                     for (int x = 0; x < size.Width; x++)
-                        row[x * 3] = row[x * 3 + 1] = row[x * 3 + 2] = image[y * size.Width + x];
+                    {
+                        row[x * 4] = row[x * 4 + 1] = row[x * 4 + 2] = image[y * size.Width + x];
+                        row[x * 4 + 3] = 255;
+                    }
                     Marshal.Copy(row, 0, data.Scan0 + y * data.Stride, data.Stride);
                 }
                 next.UnlockBits(data);
