@@ -154,11 +154,11 @@ namespace Gardenor.Client.InspectionAdjustmentTool
 
 			Briteria.PenStatus status = Briteria.PenStatus.Default;
 
-			status.ColorArgb = (uint) this.colorDialogMain.Color.ToArgb ();
+			status.ColorArgb = colorArgb;
 
 			using (Briteria.DeviceManager manager = Briteria.DeviceManager.Create (this.Device))
 			{
-				manager.SetPenStatus (this.DeviceID, new Briteria.PenStatus { Index = 0, ColorArgb = 0x00 });
+				manager.SetPenStatus (this.DeviceID, status);
 			}
 		}
 		#endregion
