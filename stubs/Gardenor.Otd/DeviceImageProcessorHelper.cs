@@ -13,7 +13,7 @@ namespace Gardenor.Otd.Client
                 throw new ArgumentNullException("host");
             SimulatedCamera camera = host.Camera(id);
             Action<string> log = text => host.Unit.Log(id + " " + text);
-            this.DirectCommand = new DirectCommandSet(new ContextCommand(camera, log), new ValueCommand(camera.Stored, null));
+            this.DirectCommand = new DirectCommandSet(new ContextCommand(camera, text => log("live " + text)), new ValueCommand(camera.Stored, text => log("setting " + text)));
             this.ByCacheCommand = new ByCacheCommandSet(camera, log);
         }
 
@@ -36,7 +36,7 @@ namespace Gardenor.Otd.Client
         /// <summary>The live values and the processed frame.</summary>
         public ContextCommand Context { get; private set; }
 
-        /// <summary>The stored setting, read only.</summary>
+        /// <summary>The stored setting.</summary>
         public ValueCommand Setting { get; private set; }
     }
 
@@ -120,7 +120,7 @@ namespace Gardenor.Otd.Client
         private void Written(string text, Action<int, int> progress)
         {
             if (this.log != null)
-                this.log("live " + text);
+                this.log(text);
             SimulatedCamera.Report(progress, 1, 1);
         }
     }
