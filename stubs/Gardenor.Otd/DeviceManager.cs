@@ -136,7 +136,8 @@ namespace Gardenor.Otd
 
         public void GetImage(DeviceID id, out byte[] image, Action<int, int> progress)
         {
-            image = this.Camera(id).CheckFrame(this.Camera(id).Frame);
+            SimulatedCamera camera = this.Camera(id);
+            image = camera.CheckFrame(camera.Frame);
             for (int y = 0; y < SimulatedCamera.WindowHeight; y++)
                 SimulatedCamera.Report(progress, y + 1, SimulatedCamera.WindowHeight);
         }

@@ -92,7 +92,7 @@ namespace Gardenor.Otd
         /// <summary>Works the last frame out: per column the band, its brightest value, the same with the light on, and the touches.</summary>
         internal void Process()
         {
-            this.CheckFrame(this.Frame);
+            byte[] frame = this.CheckFrame(this.Frame);
             byte[] active = new byte[Width], reference = new byte[Width], position = new byte[Width * 2];
             int startRow = GetUShort(this.frameSetting, 0);
             for (int x = 0; x < Width; x++)
@@ -100,18 +100,18 @@ namespace Gardenor.Otd
                 int max = 0, min = 255;
                 for (int y = 0; y < WindowHeight; y++)
                 {
-                    max = Math.Max(max, this.Frame[y * Width + x]);
-                    min = Math.Min(min, this.Frame[y * Width + x]);
+                    max = Math.Max(max, frame[y * Width + x]);
+                    min = Math.Min(min, frame[y * Width + x]);
                     reference[x] = Math.Max(reference[x], Pixel(this.frameSetting, x, startRow + y, 1));
                 }
                 active[x] = (byte)max;
                 if (max > min)
                 {
                     int top = 0;
-                    while (this.Frame[top * Width + x] * 2 < max + min)
+                    while (frame[top * Width + x] * 2 < max + min)
                         top++;
                     int height = 0;
-                    while (top + height < WindowHeight && this.Frame[(top + height) * Width + x] * 2 >= max + min)
+                    while (top + height < WindowHeight && frame[(top + height) * Width + x] * 2 >= max + min)
                         height++;
                     position[x * 2] = (byte)top;
                     position[x * 2 + 1] = (byte)height;
