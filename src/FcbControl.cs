@@ -386,9 +386,12 @@ namespace Gardenor.Client.InspectionAdjustmentTool
                 ushort width, height;
                 host.GetImageSize(this.DeviceID, out width, out height);
                 // The chart width and image panel size follow the sensor size the device reports
-                // on every Preview.
-                this.chartPanelMain.Width = width;
-                this.grayImagePanelMain.Size = new System.Drawing.Size(width, height);
+                // on every Preview. Controls are resized on the UI thread.
+                this.Invoke(new MethodInvoker(() =>
+                {
+                    this.chartPanelMain.Width = width;
+                    this.grayImagePanelMain.Size = new System.Drawing.Size(width, height);
+                }));
 
                 byte[] image;
                 if(this.currentStatus.isLoadImageRequire)

@@ -83,7 +83,11 @@ namespace Gardenor.Client.InspectionAdjustmentTool
 					}
 				}
 			}
-			this.Invalidate ();
+			// Preview calls this from its worker thread; the repaint is posted to the UI thread.
+			if (this.InvokeRequired)
+				this.BeginInvoke (new MethodInvoker (this.Invalidate));
+			else
+				this.Invalidate ();
 		}
 
 		protected override void OnSizeChanged (EventArgs e)

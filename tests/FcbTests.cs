@@ -60,7 +60,12 @@ namespace Gardenor.Client.InspectionAdjustmentTool.Tests
             {
                 FcbControl fcb = Ui.Board<FcbControl>(form, "FCB0");
                 Type(fcb, "Current", 0, 0, 5, 7);
-                Preview(fcb);
+                // Preview sizes the chart to the sensor, and it and the mask are touched on the
+                // window's own thread only.
+                Ui.Find<Control>(fcb, "chartPanelMain").Width = 100;
+                Control.CheckForIllegalCrossThreadCalls = true;
+                try { Preview(fcb); }
+                finally { Control.CheckForIllegalCrossThreadCalls = false; }
                 Assert.DoesNotContain(" live ", log.Text);
                 decimal[] live = OnUnit(0, DeviceID.FCB0, false);
                 Assert.Equal(live, Shown(fcb, "Current"));
