@@ -95,8 +95,10 @@ namespace Gardenor.Client.InspectionAdjustmentTool
 			lock (this.thisLock)
 			{
 				// Each resize replaces the bitmap, so earlier marks are lost until SetFocus is
-				// called again.
-				image = new Bitmap (this.Width, this.Height);
+				// called again. The old bitmap is freed, and a side of zero gets one pixel.
+				if (image != null)
+					image.Dispose ();
+				image = new Bitmap (Math.Max (1, this.Width), Math.Max (1, this.Height));
 
 				using (Graphics graphics = Graphics.FromImage (image))
 				{
@@ -119,6 +121,10 @@ namespace Gardenor.Client.InspectionAdjustmentTool
 			if (disposing && components != null)
 			{
 				components.Dispose ();
+			}
+			if (disposing && image != null)
+			{
+				image.Dispose ();
 			}
 			base.Dispose (disposing);
 		}

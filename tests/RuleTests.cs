@@ -44,6 +44,15 @@ namespace Gardenor.Client.InspectionAdjustmentTool.Tests
                 Assert.True(Is(image, 7, y, Color.Yellow));
                 Assert.False(Is(image, 0, y, Color.Yellow) || Is(image, 0, y, Color.Red) || Is(image, 1, y, Color.Red));
             }
+
+            // A resize frees the old bitmap, even to a side of zero, and disposal frees the last.
+            FocusMaskControl mask = new FocusMaskControl();
+            Bitmap first = (Bitmap)Ui.Field(mask, "image");
+            mask.Size = new Size(0, 6);
+            Assert.Throws<ArgumentException>(() => first.Width);
+            Bitmap last = (Bitmap)Ui.Field(mask, "image");
+            mask.Dispose();
+            Assert.Throws<ArgumentException>(() => last.Width);
         }
 
         private class Worker : EventControl
