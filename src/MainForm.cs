@@ -157,7 +157,7 @@ namespace Gardenor.Client.InspectionAdjustmentTool
                 // "Title_20240105_143012.bmp"; two shots within the same second overwrite each
                 // other.
                 string fullPath = Path.Combine(path, String.Format("{0}_{1}.bmp", this.Text, DateTime.Now.ToString("yyyyMMdd_HHmmss")));
-                bitmap.Save(fullPath);
+                bitmap.Save(fullPath, System.Drawing.Imaging.ImageFormat.Bmp);
                 base.ShowMessage(String.Format(this.stringProviderMain.SaveTo_X_, fullPath));
             }
         }
@@ -177,7 +177,7 @@ namespace Gardenor.Client.InspectionAdjustmentTool
                 }
 
                 string fullPath = saveFileDialogSnapshot.FileName;
-                bitmap.Save(fullPath);
+                bitmap.Save(fullPath, System.Drawing.Imaging.ImageFormat.Bmp);
                 base.ShowMessage(String.Format(this.stringProviderMain.SaveTo_X_, fullPath));
             }
         }
