@@ -19,13 +19,14 @@ namespace Gardenor.Client.InspectionAdjustmentTool
 		public void ClearControls ()
 		{
 			// Children are disposed before the collections are cleared, because Clear only
-			// detaches controls and does not release their handles.
-			foreach (Control c in ContainerPanel.Controls)
+			// detaches controls and does not release their handles. Dispose removes a child
+			// from its collection, so a copy is walked.
+			foreach (Control c in new System.Collections.ArrayList (ContainerPanel.Controls))
 				c.Dispose ();
 
 			ContainerPanel.Controls.Clear ();
 
-			foreach (Control c in SelectorFlowLayoutPanel.Controls)
+			foreach (Control c in new System.Collections.ArrayList (SelectorFlowLayoutPanel.Controls))
 				c.Dispose ();
 
 			SelectorFlowLayoutPanel.Controls.Clear ();
