@@ -60,6 +60,7 @@ namespace Gardenor.Client.InspectionAdjustmentTool
 		public override void SetEnable (bool enable)
 		{
 			this.buttonLoad.Enabled = enable;
+			this.buttonSetStatus.Enabled = enable;
 			this.textBoxVersion.Enabled = enable;
 			this.textBoxCharacteristics.Enabled = enable;
 			base.SetEnable (enable);
@@ -115,9 +116,6 @@ namespace Gardenor.Client.InspectionAdjustmentTool
 			using (Briteria.DeviceManager manager = Briteria.DeviceManager.Create (this.Device))
 			{
 				SetVersion (manager.GetDeviceVersion (this.DeviceID));
-				// Done is shown after the version is read but before the characteristics are read,
-				// so a later failure can still follow it.
-				ShowMessage (this.StringProvider.Done);
 				// The count is a byte, so at most 255 entries are read, at indexes 0 to count - 1.
 				// A count of zero leaves the box empty.
 				byte count = manager.GetCharacteristicCount (this.DeviceID);
@@ -128,6 +126,7 @@ namespace Gardenor.Client.InspectionAdjustmentTool
 					characteristics.Add (characteristic);
 				}
 				SetCharacteristics (characteristics);
+				ShowMessage (this.StringProvider.Done);
 			}
 
 			SnapShot ();
