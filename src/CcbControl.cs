@@ -51,6 +51,7 @@ namespace Gardenor.Client.InspectionAdjustmentTool
         {
             this.buttonLoad.Enabled = enable;
             this.buttonSave.Enabled = enable;
+            this.buttonSetColor.Enabled = enable;
             base.SetEnable(enable);
         }
         #endregion
