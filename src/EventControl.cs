@@ -59,7 +59,7 @@ namespace Gardenor.Client.InspectionAdjustmentTool
         /// Runs the work on one background thread at a time; a call while one is running is
         /// dropped, not queued.
         /// </summary>
-        protected void Process(MethodInvoker progress)
+        protected void Process(MethodInvoker work)
         {
             if (thread != null) { return; }
             thread = new Thread(() =>
@@ -69,7 +69,7 @@ namespace Gardenor.Client.InspectionAdjustmentTool
                 {
                     try
                     {
-                        progress();
+                        work();
                     }
                     catch (Exception ex)
                     {
