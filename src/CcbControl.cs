@@ -7,7 +7,7 @@ namespace Gardenor.Client.InspectionAdjustmentTool
     public partial class CcbControl : BoardControl
     {
         #region 必要变量
-        private ChipInformation ci;
+        private ChipInformation chipInformation;
         private ColorRgb color;
         #endregion
 
@@ -19,7 +19,7 @@ namespace Gardenor.Client.InspectionAdjustmentTool
             : base(device, DeviceID.CCB, stringProvider, _lock)
         {
             InitializeComponent();
-            ci = ChipInformation.Empty;
+            chipInformation = ChipInformation.Empty;
             Text = DeviceID.CCB.ToString();
             // Maximums match the field types they are cast to on save: uint for frequency, ushort
             // for period and duty.
@@ -103,7 +103,7 @@ namespace Gardenor.Client.InspectionAdjustmentTool
             {
                 // The chip identity read here is kept so a later save can check it is still the
                 // same chip.
-                ci = manager.GetChipInformation(this.DeviceID);
+                chipInformation = manager.GetChipInformation(this.DeviceID);
                 SetVersion(manager.GetDeviceVersion(this.DeviceID));
                 // Loads the stored setting into the manager's cache, which the getter below reads
                 // from.
@@ -126,10 +126,11 @@ namespace Gardenor.Client.InspectionAdjustmentTool
             ShowMessage(StringProvider.CcbSaveSetting);
             using (var manager = DeviceManager.Create(Device))
             {
-                var n = manager.GetChipInformation(this.DeviceID);
-                // Saving to a different chip than the one loaded is refused. Before any load, ci
-                // is Empty, so the check depends on what Empty's UID compares equal to.
-                if (string.Equals(ci.UID, n.UID) == false)
+                var current = manager.GetChipInformation(this.DeviceID);
+                // Saving to a different chip than the one loaded is refused. Before any load,
+                // chipInformation is Empty, so the check depends on what Empty's UID compares
+                // equal to.
+                if (string.Equals(chipInformation.UID, current.UID) == false)
                 {
                     throw new DeviceChipUidCheckFailedException();
                 }

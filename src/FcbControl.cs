@@ -47,7 +47,7 @@ namespace Gardenor.Client.InspectionAdjustmentTool
 
         #region Variable
 
-        private ChipInformation					ci;				/*!<chip information	*/
+        private ChipInformation					chipInformation;	/*!<chip information	*/
 		private CurrentStatus						currentStatus;	/*!<current status		*/
 		private SettingStatus						settingStatus;	/*!<setting status		*/
 
@@ -119,7 +119,7 @@ namespace Gardenor.Client.InspectionAdjustmentTool
         {
             this.InitializeComponent();
 
-            this.ci = ChipInformation.Empty;
+            this.chipInformation = ChipInformation.Empty;
             this.currentStatus = new CurrentStatus();
             this.settingStatus = new SettingStatus();
 
@@ -158,21 +158,21 @@ namespace Gardenor.Client.InspectionAdjustmentTool
 
         #region common
 
-        private void ConfirmDevice(ChipInformation ci)
+        private void ConfirmDevice(ChipInformation chipInformation)
         {
-            if(this.IsSameDevice(ci))
+            if(this.IsSameDevice(chipInformation))
                 return;
 
-            this.ci = ci;
+            this.chipInformation = chipInformation;
             this.currentStatus.isReady = false;
             this.settingStatus.isReady = false;
         }
 
-        private bool IsSameDevice(ChipInformation ci)
+        private bool IsSameDevice(ChipInformation chipInformation)
         {
             // Devices are matched only by UID. The chip information starts as Empty, so the first
             // real chip counts as different unless its UID equals Empty's.
-            return string.Equals(ci.UID, this.ci.UID);
+            return string.Equals(chipInformation.UID, this.chipInformation.UID);
         }
 
         #endregion

@@ -183,7 +183,7 @@ namespace Gardenor.Client.InspectionAdjustmentTool.Tests
                 FcbControl fcb = Ui.Board<FcbControl>(form, "FCB0");
                 Preview(fcb);
                 using (DeviceManager manager = DeviceManager.Create(DeviceManager.EnumDevices().ElementAt(1)))
-                    typeof(FcbControl).GetField("ci", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(fcb, manager.GetChipInformation(DeviceID.FCB1));
+                    typeof(FcbControl).GetField("chipInformation", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(fcb, manager.GetChipInformation(DeviceID.FCB1));
                 decimal[] live = Shown(fcb, "Current");
                 Type(fcb, "Current", live[0], live[1], live[2], live[3] + 1);
 
