@@ -156,10 +156,10 @@ namespace Gardenor.Client.InspectionAdjustmentTool
             if (this.colorDialog.ShowDialog(this) != DialogResult.OK) { return; }
             // The colour is stored in a field because Process takes a method with no arguments.
             this.color = ColorRgb.FromRGB(this.colorDialog.Color.ToArgb());
-            Process(Color);
+            Process(SetColor);
         }
 
-        private void Color()
+        private void SetColor()
         {
             if (Device == null) { throw new DeviceNullException(); }
             using (var manager = DeviceManager.Create(Device))
