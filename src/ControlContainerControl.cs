@@ -59,8 +59,8 @@ namespace Gardenor.Client.InspectionAdjustmentTool
 					// make every button show the last panel.
 					radio.Click += delegate (object sender, EventArgs e)
 						{
-							foreach (Control Ctrl in ContainerPanel.Controls)
-								Ctrl.Visible = false;
+							foreach (Control panel in ContainerPanel.Controls)
+								panel.Visible = false;
 							ctrl.Visible = true;
 						};
 
@@ -118,7 +118,7 @@ namespace Gardenor.Client.InspectionAdjustmentTool
 			this.Controls.Add (this.SelectorFlowLayoutPanel);
 			this.Controls.Add (this.ContainerPanel);
 			this.Font = new System.Drawing.Font ("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte) (134)));
-			this.Name = "FcbControlContainerControl";
+			this.Name = "ControlContainerControl";
 			this.Size = new System.Drawing.Size (811, 536);
 			this.ResumeLayout (false);
 		}
