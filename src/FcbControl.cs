@@ -109,7 +109,7 @@ namespace Gardenor.Client.InspectionAdjustmentTool
         /// actions return or throw before opening a connection.
         /// </summary>
         public FcbControl()
-            : this(null, (DeviceID)0x80, null, null)
+            : this(null, DeviceID.FCB0, null, null)
         {
 
         }
