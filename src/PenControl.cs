@@ -121,10 +121,7 @@ namespace Gardenor.Client.InspectionAdjustmentTool
 				byte count = manager.GetCharacteristicCount (this.DeviceID);
 				List<KeyValuePair<string, string>> characteristics = new List<KeyValuePair<string, string>> ();
 				for (byte index = 0; index < count; index++)
-				{
-					KeyValuePair<string, string> characteristic = manager.GetCharacteristic (this.DeviceID, index);
-					characteristics.Add (characteristic);
-				}
+					characteristics.Add (manager.GetCharacteristic (this.DeviceID, index));
 				SetCharacteristics (characteristics);
 				ShowMessage (this.StringProvider.Done);
 			}
